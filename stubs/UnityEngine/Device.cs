@@ -85,7 +85,7 @@ namespace UnityEngine
 	public class WaitForSeconds { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public class WaitForEndOfFrame { }
 
-	// Fetches a file://, http:// or https:// address at once.
+	// Fetches a file:// (a path after it may be relative to the working folder), http:// or https:// address at once.
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
@@ -97,9 +97,8 @@ namespace UnityEngine
 			this.url = url;
 			try
 			{
-				Uri uri = new Uri(url);
-				if (uri.IsFile) bytes = File.ReadAllBytes(uri.LocalPath);
-				else if (uri.Scheme == "http" || uri.Scheme == "https") bytes = client.GetByteArrayAsync(uri).GetAwaiter().GetResult();
+				if (url.StartsWith("file://")) bytes = File.ReadAllBytes(url.Substring(7));
+				else if (url.StartsWith("http://") || url.StartsWith("https://")) bytes = client.GetByteArrayAsync(url).GetAwaiter().GetResult();
 				else error = "unsupported URL";
 			}
 			catch (Exception e) { error = e.Message; }
