@@ -273,6 +273,12 @@ public class Copshoot : MonoBehaviour
             _Thisanim.enabled = false;
             Ragdollstatus(false);
             Invoke("Disableit", 5);
+            if (Leveltarget.obj)
+            {
+                Leveltarget.Player_TotalAIcopskilled++;
+                Leveltarget.obj.CancelInvoke("CheckLevelstatus");
+                Leveltarget.obj.Invoke("CheckLevelstatus", 2);
+            }
         }
 
     }

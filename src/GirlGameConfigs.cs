@@ -1643,10 +1643,6 @@ public class GirlGameConfigs : MonoBehaviour
         }
         else if (currentRewardDetrails == GTARewardType.unlockWeapon)
         {
-            if (WeaponSelection.Instance)
-            {
-                WeaponSelection.Instance.checkVideoUnlockButtons();
-            }
             if (UpgradePage.mee)
             {
                 UpgradePage.mee.checkVideoUnlockButtons();

@@ -49,6 +49,9 @@ public class Machine : MonoBehaviour
             {
                 Leveltarget.obj.Showcashobjnow(transform.position);
                 Leveltarget.Player_Assigncashnow = Assigncashvalue;
+                Leveltarget.Player_TotalMachinesdestroyed++;
+                Leveltarget.obj.CancelInvoke("CheckLevelstatus");
+                Leveltarget.obj.Invoke("CheckLevelstatus", 2);
             }
         }
     }

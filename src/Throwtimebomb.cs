@@ -60,6 +60,7 @@ public class Throwtimebomb : MonoBehaviour
                 if (_Bombcontainer[i].GetComponent<Checkparent>())
                 {
                     _Bombcontainer[i].GetComponent<Checkparent>().Particle.SetActive(true);
+                    _Bombcontainer[i].GetComponent<Checkparent>().Explodesurroundings();
                     _Bombcontainer[i].GetComponent<Renderer>().enabled = false;
                     _Bombcontainer[i].GetComponent<Checkparent>().Invoke("Disableit", 2);
                 }

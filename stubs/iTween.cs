@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInOutBack, easeOutExpo }
+	public enum EaseType { linear, easeInOutBack }
 	public enum LoopType { none, loop, pingPong }
 
 	string kind;
@@ -42,12 +42,12 @@ public class iTween : MonoBehaviour
 		tween.args = new Hashtable(args, StringComparer.OrdinalIgnoreCase);
 		tween.time = tween.args.Contains("time") ? Convert.ToSingle(tween.args["time"]) : 1;
 		tween.delay = tween.args.Contains("delay") ? Convert.ToSingle(tween.args["delay"]) : 0;
-		tween.easeType = tween.args.Contains("easetype") ? Enum.Parse<EaseType>("" + tween.args["easetype"], true) : EaseType.easeOutExpo;
+		tween.easeType = tween.args.Contains("easetype") ? Enum.Parse<EaseType>("" + tween.args["easetype"], true) : EaseType.linear;
 		tween.loopType = tween.args.Contains("looptype") ? Enum.Parse<LoopType>("" + tween.args["looptype"], true) : LoopType.none;
 		tween.isLocal = tween.args.Contains("islocal") && (bool)tween.args["islocal"];
 	}
 
-	static iTween[] Tweens(GameObject target) => Array.FindAll(target.GetComponentsInChildren<iTween>(true), t => t.gameObject == target);
+	static iTween[] Tweens(GameObject target) => target.GetComponents<iTween>();
 
 	void Kill()
 	{
@@ -125,7 +125,6 @@ public class iTween : MonoBehaviour
 				if (t < 1) return 0.5f * (t * t * ((s + 1) * t - s));
 				t -= 2;
 				return 0.5f * (t * t * ((s + 1) * t + s) + 2);
-			case EaseType.easeOutExpo: return t >= 1 ? 1 : 1 - (float)Math.Pow(2, -10 * t);
 			default: return t;
 		}
 	}

@@ -207,7 +207,8 @@ namespace UnityEngine.UI
 	public class Image : MonoBehaviour
 	{
 		public Sprite sprite;
-		public float fillAmount = 1;
+		float fill = 1;
+		public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
 		public void SetNativeSize() { }
 	}
 	public class Button : MonoBehaviour { public bool interactable = true; }

@@ -1,0 +1,7 @@
+public enum AdsPageType
+{
+	menu,
+	lc,
+	lf,
+	ingame
+}

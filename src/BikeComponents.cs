@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BikeComponents : MonoBehaviour
+{
+	public Transform driver;
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SharePopup : MonoBehaviour
+{
+	public static SharePopup Instance;
+	public Text HeadLine;
+	public Text Description;
+
+	void Awake()
+	{
+		Instance = this;
+		this.gameObject.SetActive(false);
+	}
+
+	public void Open(string headlines, string _description)
+	{
+		HeadLine.text = headlines;
+		Description.text = _description;
+		this.gameObject.SetActive(true);
+	}
+
+	public void Close()
+	{
+		this.gameObject.SetActive(false);
+	}
+
+	public void ShareNow()
+	{
+		this.gameObject.SetActive(false);
+		GirlGameConfigs.mee.shareFB(string.Empty);
+	}
+}
