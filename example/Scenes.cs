@@ -287,8 +287,9 @@ public static class Scenes
 			if (types[i] != Showmissionnow.Missiontype.TotalSpecificobjectscollected)
 				Mission(level, types[i], -35 + 5 * i, -10, types[i] == Showmissionnow.Missiontype.TotalObjectsTransported ? suitcase : types[i] == Showmissionnow.Missiontype.TotalReachpointsreached ? reach : null);
 
-		Obj("Coin", level, 10, 0, 0).AddComponent<MakeMoney>().Value = 100;
-		Box(Host.Find("Coin"), 1, 1, 1, true);
+		GameObject coin = Obj("Coin", level, 10, 0, 0);
+		coin.AddComponent<MakeMoney>().Value = 100;
+		Box(coin, 1, 1, 1, true);
 
 		GameObject gangsters = Obj("Gangsters", level, 0, 0, 25);
 		gangsters.AddComponent<AIplayerholder>();
@@ -344,7 +345,7 @@ public static class Scenes
 		rob._Robthiscar = true;
 		rob._Destpoint = Obj("Droppoint", level, 50, 0, 15);
 		Box(rob._Destpoint, 4, 2, 4, true);
-		Vehicle("Car_Player", level, 15, 5, VehicleStatus.Player);
+		Host.Find("VehicleCamera").AddComponent<SmoothFollow>().target = Vehicle("Car_Player", level, 15, 5, VehicleStatus.Player).transform;
 		GameObject wall = Obj("Wall", level, 15, 0, -25);
 		wall.tag = "Walls";
 		Box(wall, 6, 3, 1);
@@ -464,7 +465,8 @@ public static class Scenes
 		LevelFail lf = Obj("LevelFail", ui).AddComponent<LevelFail>();
 		lf._Coinstext = Txt("Coins", lf.gameObject);
 		lf._Failtext = Txt("Failtext", lf.gameObject);
-		Obj("LevelComplete", ui).AddComponent<LevelComplete>()._Coinstext = Txt("Coins", Host.Find("LevelComplete"));
+		LevelComplete lc = Obj("LevelComplete", ui).AddComponent<LevelComplete>();
+		lc._Coinstext = Txt("Coins", lc.gameObject);
 		return ui;
 	}
 }
