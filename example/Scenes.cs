@@ -271,7 +271,8 @@ public static class Scenes
 		m._Missionobjtoshow = show;
 	}
 
-	// The first level: a mission trigger for each mission its objects can finish, and those objects.
+	// The first level: a mission trigger for each mission its objects can finish, and those objects; the city's vehicles, ATM, coin and
+	// pedestrians are roots, as the code finds them by transform.root.
 	static void Level1(GameObject level, GameObject player, GameObject cash)
 	{
 		Leveltarget lt = Target(level, player, cash, 0, 0);
@@ -287,7 +288,7 @@ public static class Scenes
 			if (types[i] != Showmissionnow.Missiontype.TotalSpecificobjectscollected)
 				Mission(level, types[i], -35 + 5 * i, -10, types[i] == Showmissionnow.Missiontype.TotalObjectsTransported ? suitcase : types[i] == Showmissionnow.Missiontype.TotalReachpointsreached ? reach : null);
 
-		GameObject coin = Obj("Coin", level, 10, 0, 0);
+		GameObject coin = Obj("Coin", null, 10, 0, 0);
 		coin.AddComponent<MakeMoney>().Value = 100;
 		Box(coin, 1, 1, 1, true);
 
@@ -340,16 +341,16 @@ public static class Scenes
 		cg.Reloadtime = 2;
 		cg.Shoottimer = 3;
 
-		Vehicle("Car_Target", level, -30, 15, VehicleStatus.AI).Destroythis = true;
-		Checkvehicledestination rob = Vehicle("Car_Rob", level, 30, 15, VehicleStatus.AI);
+		Vehicle("Car_Target", -30, 15, VehicleStatus.AI).Destroythis = true;
+		Checkvehicledestination rob = Vehicle("Car_Rob", 30, 15, VehicleStatus.AI);
 		rob._Robthiscar = true;
-		rob._Destpoint = Obj("Droppoint", level, 50, 0, 15);
+		rob._Destpoint = Obj("Droppoint", null, 50, 0, 15);
 		Box(rob._Destpoint, 4, 2, 4, true);
-		Host.Find("VehicleCamera").AddComponent<SmoothFollow>().target = Vehicle("Car_Player", level, 15, 5, VehicleStatus.Player).transform;
-		GameObject wall = Obj("Wall", level, 15, 0, -25);
+		Host.Find("VehicleCamera").AddComponent<SmoothFollow>().target = Vehicle("Car_Player", 15, 5, VehicleStatus.Player).transform;
+		GameObject wall = Obj("Wall", null, 15, 0, -25);
 		wall.tag = "Walls";
 		Box(wall, 6, 3, 1);
-		Checkvehicledestination bike = Vehicle("Bike", level, -15, 5, VehicleStatus.AI);
+		Checkvehicledestination bike = Vehicle("Bike", -15, 5, VehicleStatus.AI);
 		GameObject rider = Obj("Rider", bike.gameObject, 0, 1, 0);
 		Enableragdoll er = rider.AddComponent<Enableragdoll>();
 		GameObject limb = Obj("Limb", rider);
@@ -360,7 +361,7 @@ public static class Scenes
 		Object.Destroy(bike.GetComponent<CarComponents>());
 		bike.gameObject.AddComponent<BikeControl>()._Wheels = new[] { Obj("FrontWheel", bike.gameObject, 0, 0, 1).transform, Obj("RearWheel", bike.gameObject, 0, 0, -1).transform };
 
-		GameObject atm = Obj("ATM", level, 25, 0, -20);
+		GameObject atm = Obj("ATM", null, 25, 0, -20);
 		atm.layer = 27;
 		Box(atm, 1, 2, 1);
 		Machine machine = atm.AddComponent<Machine>();
@@ -373,7 +374,7 @@ public static class Scenes
 			machine._Totalobjs.Add(note);
 		}
 
-		GameObject paths = Obj("Pathmanager", level);
+		GameObject paths = Obj("Pathmanager");
 		Pathmanager pm = paths.AddComponent<Pathmanager>();
 		Points("Path1", paths, new Vector3(40, 0, 30), new Vector3(50, 0, 30), new Vector3(60, 0, 30));
 		Points("Path2", paths, new Vector3(40, 0, 40), new Vector3(50, 0, 40), new Vector3(60, 0, 40));
@@ -397,14 +398,13 @@ public static class Scenes
 		return g;
 	}
 
-	static Checkvehicledestination Vehicle(string name, GameObject parent, float x, float z, VehicleStatus status)
+	static Checkvehicledestination Vehicle(string name, float x, float z, VehicleStatus status)
 	{
-		GameObject g = Obj(name, parent, x, 0, z);
+		GameObject g = Obj(name, null, x, 0, z);
 		g.tag = "Vehicle";
 		g.layer = 31;
 		Box(g, 2, 1.5f, 4);
 		g.AddComponent<Rigidbody>();
-		g.AddComponent<AudioSource>();
 		g.AddComponent<AIVehicle>().vehicleStatus = status;
 		g.AddComponent<CarComponents>();
 		g.AddComponent<VehicleControl>()._Wheels = new[] { Obj("Wheel1", g, -1, 0, 1.5f).transform, Obj("Wheel2", g, 1, 0, -1.5f).transform };
