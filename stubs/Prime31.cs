@@ -45,7 +45,8 @@ namespace Prime31
 			};
 		}
 
-		internal static void InventoryQueried(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) => queryInventorySucceededEvent?.Invoke(purchases, skus);
+		// The stand-in answers with no purchases; a test's own call may answer with owned ones (a restore).
+		public static void InventoryQueried(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) => queryInventorySucceededEvent?.Invoke(purchases, skus);
 
 		// For tests only: a purchase the store has completed. Nothing in the stand-in calls it.
 		public static void RaisePurchaseSucceeded(GooglePurchase purchase) => purchaseSucceededEvent?.Invoke(purchase);
