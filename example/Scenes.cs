@@ -246,7 +246,7 @@ public static class Scenes
 		for (int n = 2; n <= 20; n++)
 		{
 			GameObject level = Obj("Level" + n, levels, 0, 0, 0, false);
-			Leveltarget lt = Target(level, player, cashPrefab, 0, 0);
+			Leveltarget lt = Target(level, player, cashPrefab, -5, 0);
 			lt.Totalreachpoints = 1;
 			Mission(level, Showmissionnow.Missiontype.TotalReachpointsreached, 0, 10, Tagged("Reachpoint" + n, level, "Reachpoint", 0, 0, 60));
 		}
@@ -417,7 +417,7 @@ public static class Scenes
 
 	static GameObject PersonPrefab(bool cop)
 	{
-		GameObject g = Obj(cop ? "CopPerson" : "Person");
+		GameObject g = Obj(cop ? "CopPerson" : "Person", null, 45, 0, 35);
 		g.layer = 25;
 		Box(g, 1, 2, 1);
 		g.AddComponent<Animator>();

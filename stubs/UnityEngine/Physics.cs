@@ -141,11 +141,13 @@ namespace UnityEngine
 			touching = now;
 			foreach ((Collider a, Collider b) in fresh)
 			{
-				if (a.Dead || b.Dead) continue;
+				if (!Live(a) || !Live(b)) continue;
 				if (a.isTrigger || b.isTrigger) { Tell(a, "OnTriggerEnter", b); Tell(b, "OnTriggerEnter", a); }
 				else if (a.attachedRigidbody || b.attachedRigidbody) { Tell(a, "OnCollisionEnter", new Collision { collider = b }); Tell(b, "OnCollisionEnter", new Collision { collider = a }); }
 			}
 		}
+
+		static bool Live(Collider c) => !c.Dead && c.enabled && c.gameObject.activeInHierarchy;
 
 		static void Tell(Collider self, string message, object arg)
 		{
@@ -153,8 +155,9 @@ namespace UnityEngine
 			List<GameObject> receivers = new List<GameObject> { self.gameObject };
 			if (r && r.gameObject != self.gameObject) receivers.Add(r.gameObject);
 			foreach (GameObject g in receivers)
-				foreach (Component c in g.components.ToArray())
-					if (c is MonoBehaviour && !c.Dead) Engine.Message(c, message, arg);
+				if (g.activeInHierarchy)
+					foreach (Component c in g.components.ToArray())
+						if (c is MonoBehaviour && !c.Dead) Engine.Message(c, message, arg);
 		}
 	}
 }
