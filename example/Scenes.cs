@@ -71,7 +71,6 @@ public static class Scenes
 		return g;
 	}
 
-	static GameObject Ui(string name, GameObject parent) => Obj(name, parent);
 
 	// 0-Scene: the persistent GirlGameConfigs with its UI, and the splash.
 	static void BuildStart()
@@ -90,9 +89,9 @@ public static class Scenes
 		gc.skus = new[] { "noads", "unlockallguns", "unlockalllevels", "unlockall", "freeresumes" };
 		gc.MoreGamesImage = Img("MoreGamesImage", cfg);
 
-		GameObject newUi = Ui("NewUI", cfg);
+		GameObject newUi = Obj("NewUI", cfg);
 		NewUI nu = newUi.AddComponent<NewUI>();
-		GameObject header = Ui("Header", newUi), middle = Ui("Middle", newUi), footer = Ui("Footer", newUi);
+		GameObject header = Obj("Header", newUi), middle = Obj("Middle", newUi), footer = Obj("Footer", newUi);
 		nu.panels = new[] { header, middle, footer };
 		nu.bannerImage = Img("Banner", header);
 		nu.moreGtaGames1 = Txt("Heading1", header);
@@ -103,25 +102,25 @@ public static class Scenes
 		nu.allTxts = new[] { Txt("Text", sub), Txt("Text", like), Txt("Text", follow) };
 		nu.animatingRandom = new[] { rate, sub, like, follow };
 
-		GameObject feedback = Ui("FeedBackPopup", cfg);
+		GameObject feedback = Obj("FeedBackPopup", cfg);
 		FeedBackPopup fb = feedback.AddComponent<FeedBackPopup>();
 		fb.HeadLine = Txt("HeadLine", feedback);
 		fb.Description = Txt("Description", feedback);
 		fb.feedBackText = Txt("FeedBackText", feedback);
 		fb.Buttons = new[] { Btn("Send", feedback).GetComponent<Button>(), Btn("Close", feedback).GetComponent<Button>() };
 
-		RatePopup rp = Ui("RatePopup", cfg).AddComponent<RatePopup>();
+		RatePopup rp = Obj("RatePopup", cfg).AddComponent<RatePopup>();
 		rp.HeadLine = Txt("HeadLine", rp.gameObject);
 		rp.Description = Txt("Description", rp.gameObject);
-		SharePopup sp = Ui("SharePopup", cfg).AddComponent<SharePopup>();
+		SharePopup sp = Obj("SharePopup", cfg).AddComponent<SharePopup>();
 		sp.HeadLine = Txt("HeadLine", sp.gameObject);
 		sp.Description = Txt("Description", sp.gameObject);
-		DiscountPopup dp = Ui("DiscountPopup", cfg).AddComponent<DiscountPopup>();
+		DiscountPopup dp = Obj("DiscountPopup", cfg).AddComponent<DiscountPopup>();
 		dp.HeadLine = Txt("HeadLine", dp.gameObject);
 		dp.Description = Txt("Description", dp.gameObject);
-		MenuAdPopup ad = Ui("MenuAdPopup", cfg).AddComponent<MenuAdPopup>();
+		MenuAdPopup ad = Obj("MenuAdPopup", cfg).AddComponent<MenuAdPopup>();
 		ad._Adimage = Img("AdImage", ad.gameObject);
-		Ui("watchVideoAgain", cfg).AddComponent<watchVideoAgain>();
+		Obj("watchVideoAgain", cfg).AddComponent<watchVideoAgain>();
 		Obj("BribeviaMoreGames", cfg).AddComponent<BribeviaMoreGames>();
 		Obj("PlusButtonsAPIExample", cfg).AddComponent<PlusButtonsAPIExample>();
 
@@ -143,21 +142,21 @@ public static class Scenes
 		menu.Point1 = Obj("Point1", null, 0, 5, -10);
 		menu.Point2 = Obj("Point2", null, 20, 5, -10);
 
-		menu.Menu_obj = Ui("Menu", root);
+		menu.Menu_obj = Obj("Menu", root);
 		menu._Allbtns = new[] { Btn("PlayBtn", menu.Menu_obj, 0, -1000), Btn("SettingsBtn", menu.Menu_obj, 0, -1000), Btn("RateBtn", menu.Menu_obj, 0, -1000), Btn("MoreGamesBtn", menu.Menu_obj, 0, -1000) };
 		menu.Title = Obj("Title", menu.Menu_obj);
 		menu.Title.transform.localScale = Vector3.zero;
-		menu.Setting_obj = Ui("Settings", root);
+		menu.Setting_obj = Obj("Settings", root);
 		menu._mutetex = Txt("MuteText", menu.Setting_obj);
 
-		menu.LevelSelection_obj = Ui("LevelSelection", root);
+		menu.LevelSelection_obj = Obj("LevelSelection", root);
 		levelSelection ls = menu.LevelSelection_obj.AddComponent<levelSelection>();
 		ls._Cashtext = Txt("Cash", menu.LevelSelection_obj);
 		ls._Levellocks = new GameObject[20];
 		for (int i = 0; i < 20; i++) ls._Levellocks[i] = Obj("Lock", Btn("Level" + (i + 1), menu.LevelSelection_obj));
 		menu.LevelSelection_obj.SetActive(false);
 
-		menu.UpgradePage_Obj = Ui("UpgradePage", root);
+		menu.UpgradePage_Obj = Obj("UpgradePage", root);
 		UpgradePage up = menu.UpgradePage_Obj.AddComponent<UpgradePage>();
 		GameObject panel = Obj("GunPanel", menu.UpgradePage_Obj, 1500), top = Obj("TopBar", menu.UpgradePage_Obj, 0, 1000), bottom = Obj("BottomBar", menu.UpgradePage_Obj, 0, 1000);
 		up._Allbtns = new[] { panel, top, bottom };
@@ -168,7 +167,7 @@ public static class Scenes
 		up.shareGun_4_Btn = Btn("ShareGun4Btn", panel);
 		up.shareGun_6_Btn = Btn("ShareGun6Btn", panel);
 		up.UnlockAllGunsBtn = Btn("UnlockAllGunsBtn", top);
-		up.UnlockAllPopup = Ui("UnlockAllPopup", menu.UpgradePage_Obj);
+		up.UnlockAllPopup = Obj("UnlockAllPopup", menu.UpgradePage_Obj);
 		up._Gunimage = Img("GunImage", panel);
 		up._Costtext = Txt("Cost", panel);
 		up._Gunname = Txt("GunName", panel);
@@ -181,7 +180,7 @@ public static class Scenes
 		for (int i = 0; i < Guns.Length; i++) up.Totalguns[i] = Sprite.Create(new Texture2D(8, 8) { name = Guns[i] }, new Rect(0, 0, 8, 8), Vector2.zero);
 		menu.UpgradePage_Obj.SetActive(false);
 
-		Ui("Storepage", root).AddComponent<Storepage>();
+		Obj("Storepage", root).AddComponent<Storepage>();
 	}
 
 	// Mainscene_New_Final: the in-game UI, the player, the cameras, the levels with their missions, people, cops, chopper, vehicles and ATM.

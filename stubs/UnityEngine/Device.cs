@@ -59,7 +59,7 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
-	public class AsyncOperation { public bool isDone; }
+	public class AsyncOperation { }
 
 	public static class Application
 	{
@@ -77,9 +77,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void SetString(string key, string value) => values[key] = value;
 		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteKey(string key) => values.Remove(key);
 		public static void DeleteAll() => values.Clear();
-		public static void Save() { }
 	}
 
 	public class WaitForSeconds { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
@@ -89,12 +87,10 @@ namespace UnityEngine
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
-		public string url, error;
-		public byte[] bytes = new byte[0];
-		public bool isDone = true;
+		public string error;
+		byte[] bytes = new byte[0];
 		public WWW(string url)
 		{
-			this.url = url;
 			try
 			{
 				if (url.StartsWith("file://")) bytes = File.ReadAllBytes(url.Substring(7));
@@ -103,7 +99,6 @@ namespace UnityEngine
 			}
 			catch (Exception e) { error = e.Message; }
 		}
-		public string text => System.Text.Encoding.UTF8.GetString(bytes);
 		public Texture2D texture => bytes.Length >= 24 && bytes[1] == 'P' && bytes[2] == 'N' && bytes[3] == 'G'
 			? new Texture2D(BigEndian(16), BigEndian(20)) : new Texture2D(8, 8);
 		int BigEndian(int at) => bytes[at] << 24 | bytes[at + 1] << 16 | bytes[at + 2] << 8 | bytes[at + 3];
@@ -151,7 +146,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) => parameters[name] = value;
 		public void SetTrigger(string name) => lastTrigger = name;
 		public float GetFloat(string name) => parameters.TryGetValue(name, out object v) ? (float)v : 0;
-		public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && (bool)v;
 		public void Rebind() => lastTrigger = null;
 	}
 
@@ -161,7 +155,6 @@ namespace UnityEngine
 		public bool loop, mute, playOnAwake = true, isPlaying;
 		public float volume = 1, spatialBlend, dopplerLevel = 1, minDistance = 1, maxDistance = 500;
 		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
 	}
 
 	public class Renderer : Component { public bool enabled { get => enabledValue; set => enabledValue = value; } }

@@ -253,7 +253,6 @@ namespace UnityEngine
 
 		internal static void AddInvoke(MonoBehaviour b, string m, float t, float rate) => invokes.Add(new Inv { b = b, m = m, at = time + t, rate = rate });
 		internal static void CancelInvoke(MonoBehaviour b, string m) => invokes.RemoveAll(i => i.b == (object)b && (m == null || i.m == m));
-		internal static bool IsInvoking(MonoBehaviour b, string m) => invokes.Any(i => i.b == (object)b && i.m == m);
 
 		internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine)
 		{
@@ -269,7 +268,7 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutine(MonoBehaviour b, IEnumerator routine) => coroutines.RemoveAll(co => co.owner == (object)b && (routine == null || co.root == routine));
+		internal static void StopCoroutine(MonoBehaviour b, IEnumerator routine) => coroutines.RemoveAll(co => co.owner == (object)b && co.root == routine);
 
 		static void Advance(Coroutine co)
 		{

@@ -101,7 +101,6 @@ namespace UnityEngine
 			foreach (Transform child in g.transform) Collect(child.gameObject, list, inactive);
 		}
 
-		public bool CompareTag(string t) => tag == t;
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => Engine.Send(this, method, value, options, false);
 		public void SendMessage(string method, SendMessageOptions options) => SendMessage(method, null, options);
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => Engine.Send(this, method, value, options, true);
@@ -133,7 +132,6 @@ namespace UnityEngine
 		public void SendMessage(string method, SendMessageOptions options) => gameObject.SendMessage(method, null, options);
 		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessageUpwards(method, value, options);
 		public void SendMessageUpwards(string method, SendMessageOptions options) => gameObject.SendMessageUpwards(method, null, options);
-		public bool CompareTag(string t) => gameObject.tag == t;
 	}
 
 	public class Behaviour : Component
@@ -144,7 +142,6 @@ namespace UnityEngine
 			get => enabledValue;
 			set { if (enabledValue == value) return; enabledValue = value; Engine.EnabledChanged(this); }
 		}
-		public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -154,10 +151,8 @@ namespace UnityEngine
 		public void InvokeRepeating(string method, float time, float repeatRate) => Engine.AddInvoke(this, method, time, repeatRate);
 		public void CancelInvoke() => Engine.CancelInvoke(this, null);
 		public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
-		public bool IsInvoking(string method) => Engine.IsInvoking(this, method);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, routine);
-		public void StopAllCoroutines() => Engine.StopCoroutine(this, null);
 	}
 
 	public class Coroutine { internal MonoBehaviour owner; internal Stack<IEnumerator> stack = new Stack<IEnumerator>(); internal double wakeAt; internal int lastFrame; internal IEnumerator root; }
@@ -204,8 +199,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 right => rotation * Vector3.right;
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 		public Vector3 InverseTransformPoint(Vector3 p)

@@ -40,7 +40,6 @@ namespace UnityEngine
 		public bool isKinematic, useGravity = true, freezeRotation;
 		public float mass = 1, drag, angularDrag = 0.05f;
 		public List<Vector3> Forces { get; } = new List<Vector3>();
-		public void AddForce(Vector3 force) => Forces.Add(force);
 		public void AddExplosionForce(float force, Vector3 position, float radius, float upwardsModifier = 0)
 		{
 			Vector3 d = transform.position - position;
