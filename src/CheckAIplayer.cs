@@ -125,6 +125,7 @@ public class CheckAIplayer : MonoBehaviour
 			
 			if(_AImove)
 			{
+				_AImove.SendMessage("Makeitragdollnow");
 				Destroy(_AImove);
 			}
 

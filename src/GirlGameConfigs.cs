@@ -1495,7 +1495,10 @@ public class GirlGameConfigs : MonoBehaviour
         else if (purchase.productId == skus[4])
         {
             PlayerPrefs.SetString(StoreManager.freeResumesPurchased, "true");
-            LevelFail.Instance.Resumeplayernow();
+            if (LevelFail.Instance)
+            {
+                LevelFail.Instance.Resumeplayernow();
+            }
         }
         else if (purchase.productId == discountID)
         {

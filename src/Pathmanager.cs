@@ -11,6 +11,7 @@ public class Pathmanager : MonoBehaviour
 
     void Start()
     {
+        Noofpersonscreated = 0;
         foreach (Transform item in transform)
         {
             _Allpaths.Add(item.gameObject);

@@ -22,7 +22,7 @@ public class levelSelection : MonoBehaviour
 	bool Islevelopen(int Levelnumber)
 	{
 		string Levelkeys = PlayerPrefs.GetString(StoreManager.Levelsunlocknew);
-		return Levelnumber <= Levelkeys.Length && Levelkeys[Levelnumber - 1] == '1';
+		return Levelnumber <= PlayerPrefs.GetInt(StoreManager.LevelsUnlock) || (Levelnumber <= Levelkeys.Length && Levelkeys[Levelnumber - 1] == '1');
 	}
 
 	public void ShowLevelSelection()

@@ -243,6 +243,7 @@ public class GameTests
 		Host.Run(0.5f);
 		Assert.Equal(1f, move._Thisanim.GetFloat("Forward"));
 		Play.Click("Person(Clone)", "Checkhealth");
+		Assert.False(walker.GetComponentInChildren<Rigidbody>().isKinematic);
 		Play.Click("CopPerson(Clone)", "Destroyimmediatlynow");
 		Assert.Equal(1, Leveltarget.Player_TotalPersonskilled);
 		Assert.Equal(1, Leveltarget.Player_TotalCopskilled);
@@ -253,6 +254,11 @@ public class GameTests
 		Assert.Equal(2, Level.Levelcompletecount);
 		Host.Run(3);
 		Assert.True(walker == null && cop == null);
+		Play.Click("UIcontrols(Clone)", "Quitgame");
+		Host.Run(0.5f);
+		Play.Enter(1);
+		Host.Run(3);
+		Assert.NotNull(Host.Find("Person(Clone)"));
 		Play.NoExceptions();
 	}
 

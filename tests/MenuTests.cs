@@ -157,6 +157,9 @@ public class MenuTests
 		Assert.Equal("11000000000000000000", Pref(StoreManager.Levelsunlocknew));
 		Assert.False(ls._Levellocks[1].activeSelf);
 		Assert.True(ls._Levellocks[2].activeSelf);
+		Play.Click("GirlGameConfigs", "onPromoCode", "bribevia393");
+		Play.Click("LevelSelection", "Levelbtnclicked", "5");
+		Assert.Equal(5, Menu_UI.Levelselected);
 	}
 
 	[Fact]
@@ -393,10 +396,11 @@ public class MenuTests
 	public void RestoreReplaysOwnedPurchasesAndSaysSoOnce()
 	{
 		Play.ToMenu();
-		Inventory("noads", "unlockalllevels");
+		Inventory("freeresumes", "noads", "unlockalllevels");
 		Assert.Equal("true", Pref(GirlGameConfigs.NoAdsDone));
 		Assert.Equal(AllLevels, Pref(StoreManager.Levelsunlocknew));
 		Assert.Equal("$0.99", Pref("noads"));
+		Assert.Equal("true", Pref(StoreManager.freeResumesPurchased));
 		Inventory("noads");
 		Assert.Equal(1, Count("showUnityMsg(Purchases restored..!)"));
 		Play.NoExceptions();

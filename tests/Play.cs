@@ -38,6 +38,12 @@ public static class Play
 	public static void ToGame(int level = 1)
 	{
 		ToMenu();
+		Enter(level);
+	}
+
+	// From the menu into the game again, within the same start.
+	public static void Enter(int level)
+	{
 		Click("Menu_UI", "LoadLevelSelection");
 		Host.Run(0.5f);
 		Click("LevelSelection", "Levelbtnclicked", level.ToString());
