@@ -370,14 +370,15 @@ public class GameTests
 	}
 
 	[Fact]
-	public void CamfollowOrbitsWithATouchOnlyWhileItsLookFlagIsSetAndResetsBehindItsTargetAndSmoothFollowFollowsTheCar()
+	public void CamfollowOrbitsWithADragOnlyWhileThePlayersControllerIsOnAndResetsBehindItsTargetAndSmoothFollowFollowsTheCar()
 	{
 		Play.ToGame();
 		Transform cam = Play.Find("Main Camera").transform;
+		Play.Get<Controller>("Player").enabled = false;
 		Host.Touch(60, 0);
 		Host.Step(3);
 		Near(new Vector3(0, 2, -5), cam.position);
-		Camfollow.Isjoystickmove = true;
+		Play.Get<Controller>("Player").enabled = true;
 		Host.Touch(60, 0);
 		Host.Step(3);
 		Vector3 offset = Quaternion.Euler(0, 45, 0) * new Vector3(0, 0.3f, -5);
