@@ -32,7 +32,8 @@ public static class Program
 			case "click": Click(Found(a[1]), a[2], a.Length > 3 ? string.Join(" ", a.Skip(3)) : null); break;
 			case "move": Found(a[1]).transform.position = new Vector3(F(a[2]), F(a[3]), F(a[4])); Host.Step(); break;
 			case "touch": Host.Touch(F(a[1]), F(a[2])); Host.Step(3); break;
-			case "show": Show(Found(a[1])); break;
+			case "show": Show(Found(string.Join(" ", a.Skip(1)))); break;
+			case "type": Found(a[1]).GetComponent<Text>().text = string.Join(" ", a.Skip(2)); break;
 			case "prefs": foreach (var p in Host.Prefs) Console.WriteLine(p.Key + " = " + p.Value); break;
 			default: Console.WriteLine("Unknown command: " + a[0]); break;
 		}
