@@ -30,29 +30,17 @@ public class MenuTests
 		Environment.SetEnvironmentVariable("PLAYFAB_STANDIN", file);
 	}
 
-	// From the menu through the level selection to the weapon page, and on into the game.
-	static void Enter(int level = 1, bool game = true)
-	{
-		Play.Click("Menu_UI", "LoadLevelSelection");
-		Host.Run(0.5f);
-		Play.Click("LevelSelection", "Levelbtnclicked", level.ToString());
-		Host.Run(0.5f);
-		if (!game) return;
-		Play.Click("UpgradePage", "Gotomaingame");
-		Host.Run(0.1f);
-	}
-
 	static void ToWeapons(bool titleData = false)
 	{
 		Play.ToMenu(titleData);
-		Enter(1, false);
+		Play.Enter(1, false);
 	}
 
 	static void ToGame(int level)
 	{
 		Play.ToMenu(true);
 		PlayerPrefs.SetString(StoreManager.Levelsunlocknew, AllLevels);
-		Enter(level);
+		Play.Enter(level);
 	}
 
 	static void Die()
@@ -245,7 +233,7 @@ public class MenuTests
 		Assert.Equal(100, Coins);
 		Host.Run(0.2f);
 		Assert.Equal(1100, Coins);
-		Enter(1, false);
+		Play.Enter(1, false);
 		Assert.False(Active("Footer"));
 	}
 
@@ -581,7 +569,7 @@ public class MenuTests
 		Cloud("'mimg':'false','rate':'5_100_Rate it'", false);
 		Host.Run(6);
 		Assert.False(Active("RatePopup"));
-		Enter();
+		Play.Enter();
 		Assert.True(Active("RatePopup"));
 		Assert.Equal("Rate it", Play.Get<RatePopup>("RatePopup").Description.text);
 		Play.Click("RatePopup", "Close");
@@ -602,7 +590,7 @@ public class MenuTests
 	{
 		Play.ToMenu();
 		Play.Click("Menu_UI", "Mutebuttonclicked");
-		Enter();
+		Play.Enter();
 		Play.Click("UIcontrols(Clone)", "Showlevelcomplete");
 		Assert.Equal(2, PlayerPrefs.GetInt(StoreManager.LevelsUnlock));
 		Assert.Equal("11000000000000000000", Pref(StoreManager.Levelsunlocknew));

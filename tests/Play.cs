@@ -41,13 +41,14 @@ public static class Play
 		Enter(level);
 	}
 
-	// From the menu into the game again, within the same start.
-	public static void Enter(int level)
+	// From the menu through the level selection to the weapon page, and on into the game.
+	public static void Enter(int level = 1, bool game = true)
 	{
 		Click("Menu_UI", "LoadLevelSelection");
 		Host.Run(0.5f);
 		Click("LevelSelection", "Levelbtnclicked", level.ToString());
 		Host.Run(0.5f);
+		if (!game) return;
 		Click("UpgradePage", "Gotomaingame");
 		Host.Run(0.1f);
 	}
