@@ -303,7 +303,7 @@ public static class Scenes
 			ai._Shootparticle = g.transform.Find("Muzzle").gameObject;
 			ai._Shootdiretionobj = g.transform.Find("Shootdirection").gameObject;
 			ai._Guneffects = new[] { g.transform.Find("Guneffect1").gameObject, g.transform.Find("Guneffect2").gameObject };
-			ai.Allragdolls = g.GetComponentsInChildren<Rigidbody>();
+			ai.Allragdolls = g.GetComponentsInChildren<Rigidbody>(true);
 			ai._sounds = new[] { Clip("Walk"), Clip("Shot"), Clip("Die"), Clip("Idle") };
 		}
 
@@ -320,7 +320,7 @@ public static class Scenes
 			cs._Shootparticle = g.transform.Find("Muzzle").gameObject;
 			cs._Shootdiretionobj = g.transform.Find("Shootdirection").gameObject;
 			cs._Guneffects = new[] { g.transform.Find("Guneffect1").gameObject, g.transform.Find("Guneffect2").gameObject };
-			cs.Allragdolls = g.GetComponentsInChildren<Rigidbody>();
+			cs.Allragdolls = g.GetComponentsInChildren<Rigidbody>(true);
 			if (cs.Ischase) Object.Destroy(g.GetComponent<BoxCollider>());
 		}
 

@@ -60,7 +60,7 @@ public class AImove : MonoBehaviour {
 		if (Vector3.Distance (transform.position, _Pathpoints [count].transform.position) < 2) {
 						count ++;
 				}
-		if (count == _Pathpoints.Count - 1) {
+		if (count == _Pathpoints.Count) {
 						count = 0;
 				}
 
@@ -110,7 +110,7 @@ public class AImove : MonoBehaviour {
 						Invoke ("Waitforturn", 3);
 				}
 			
-				if (!Physics.Raycast (_Rayobj2.transform.position, _Rayobj2.transform.forward, out hit, 2)) {
+				if (speedofchar == 0 && !Physics.Raycast (_Rayobj2.transform.position, _Rayobj2.transform.forward, out hit, 2)) {
 						if (Ishurt) {
 								speedofchar = 1;
 								_Thisanim.SetFloat ("Forward", speedofchar);

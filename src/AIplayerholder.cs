@@ -74,13 +74,15 @@ public class AIplayerholder : MonoBehaviour {
 		{
 			_AIshootref[i].UpdateMe();
 		}
+#if UNITY_EDITOR
 				if (Input.GetKeyDown (KeyCode.Space)) {
 						EnableAILevels (1);
 				}
+#endif
 
 				if (_Checkplayerobj.Isdead) {
 						for (int i =0; i< _AIshootref.Count; i++) {
-				if(_AIshootref[i])
+				if(_AIshootref[i] && !_AIshootref[i].Isdead)
 								_AIshootref [i].Normalmode ();
 								}
 						}

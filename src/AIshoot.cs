@@ -68,7 +68,7 @@ public class AIshoot : MonoBehaviour
 		
 		_Shootparticle.SetActive(false);
 		
-		Ragdollstatus(false);
+		Ragdollstatus(true);
 
 		Shoottimer = Random.Range (2.5f,3.5f);
 		Runtimer = Random.Range (1f,1.5f);
@@ -94,12 +94,14 @@ public class AIshoot : MonoBehaviour
 	
 	public void UpdateMe ()
 	{
+		if(_enemystate==Enemystate.Dead)
+			return;
+#if UNITY_EDITOR
 		if(Input.GetKey (KeyCode.S))
 		{
 			_enemystate = Enemystate.Shoot;
 		}
-		if(_enemystate==Enemystate.Dead)
-			return;
+#endif
 
 		switch(_enemystate)
 		{
@@ -148,6 +150,7 @@ public class AIshoot : MonoBehaviour
 		{
 			Walknow();
 			Changepoints();
+			Playsoundnow (0);
 		}
 		Movetopos(_Movepos,1);
 		_calculatewalktime+=Time.deltaTime;
@@ -157,7 +160,6 @@ public class AIshoot : MonoBehaviour
 			_enemystate=Enemystate.Idle;
 		}
 		
-		Playsoundnow (0);
 	}
 	
 	void Runstate()
@@ -202,7 +204,7 @@ public class AIshoot : MonoBehaviour
 		_thisrot = transform.rotation;
 		Newdir = Quaternion.LookRotation(pos).eulerAngles;
 
-		transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.Euler(_thisrot.x,Newdir.y,_thisrot.z),10*Time.deltaTime);
+		transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.Euler(_thisrot.eulerAngles.x,Newdir.y,_thisrot.eulerAngles.z),10*Time.deltaTime);
 	
 		Debug.DrawRay(_Shootdiretionobj.transform.position,_Shootdiretionobj.transform.forward,Color.red*500);
 	}
@@ -361,8 +363,8 @@ public class AIshoot : MonoBehaviour
 			}
 		}	
 		Invoke ("Shootraycastnow",Shootiterationtime);
-		StopCoroutine (Enablebulleteffects());
-		StartCoroutine(Enablebulleteffects());
+		StopCoroutine ("Enablebulleteffects");
+		StartCoroutine("Enablebulleteffects");
 		Playsoundnow (1);
 	}
 	

@@ -113,7 +113,8 @@ public class Camfollow : MonoBehaviour
 						Diff = 10;	
 					}
 					
-					Rotatearound();
+					if(i == Input.touches.Length-1)
+						Rotatearound();
 				}
 			
 			if((Input.GetTouch (i).phase==TouchPhase.Ended) || (Input.GetTouch (i).phase==TouchPhase.Canceled))
@@ -159,7 +160,7 @@ public class Camfollow : MonoBehaviour
 				
 				RaycastHit hit;
 				if (Physics.Linecast (Targetobj.transform.position, transform.position, out hit,layerMaskval)) {
-					distance -= hit.distance;
+					distance = hit.distance;
 				}
 				Vector3 negDistance = new Vector3 (0, 0.3f, -distance);
 				Vector3 position = rotation * negDistance + Targetobj.transform.position;

@@ -97,11 +97,13 @@ public class Checkplayerhealth : MonoBehaviour
 
 	void Update()
 	{
+#if UNITY_EDITOR
 		if (Input.GetKeyDown (KeyCode.Space)) {
 			Damagevalue = 100;
 
 			Checkhealth();
 		}
+#endif
 	}
 	public void Checkhealth()
 	{
@@ -266,6 +268,7 @@ public class Checkplayerhealth : MonoBehaviour
 			}
 			}
 		
+		Playerhealth = Initialhealth;
 		Isdead=false;
 
 		CancelInvoke ("Enableanimatorbehaviours");

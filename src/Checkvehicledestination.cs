@@ -234,6 +234,7 @@ public class Checkvehicledestination : MonoBehaviour {
 
 	void Update()
 	{
+#if UNITY_EDITOR
 		if (Input.GetKeyDown(KeyCode.B)) {
 			if(_AIvehicleref.vehicleStatus==VehicleStatus.Player)
 			{
@@ -251,6 +252,7 @@ public class Checkvehicledestination : MonoBehaviour {
 			}
 		
 		}
+#endif
 	}
 
 

@@ -227,11 +227,13 @@ public class Choppergun : MonoBehaviour
             return;
 
 
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.S))
         {
             _state = Chopperstatus.Shoot;
             Isshooting = true;
         }
+#endif
 
         switch (_state)
         {
@@ -298,8 +300,8 @@ public class Choppergun : MonoBehaviour
         }
 
         Invoke("Shootraycastnow", Shootiterationtime);
-        StopCoroutine(Enablebulleteffects());
-        StartCoroutine(Enablebulleteffects());
+        StopCoroutine("Enablebulleteffects");
+        StartCoroutine("Enablebulleteffects");
     }
 
     IEnumerator Enablebulleteffects()

@@ -61,17 +61,19 @@ public class Copholder : MonoBehaviour
         {
             _Copshootref[d].UpdateMe();
         }
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.Space))
         {
             EnableAILevels(1);
         }
+#endif
 
 
         if (_Checkplayerobj && _Checkplayerobj.Isdead)
         {
             for (int d = 0; d < _Copshootref.Count; d++)
             {
-                if (_Copshootref[d])
+                if (_Copshootref[d] && !_Copshootref[d].Isdead)
                 {
                     _Copshootref[d].Normalmode();
                 }

@@ -95,7 +95,7 @@ public class Copshoot : MonoBehaviour
 
         _Shootparticle.SetActive(false);
 
-        Ragdollstatus(false);
+        Ragdollstatus(true);
         Shoottimer = Random.Range(2.5f, 3.5f);
         Runtimer = Random.Range(1, 1.5f);
 
@@ -121,14 +121,16 @@ public class Copshoot : MonoBehaviour
 
     public void UpdateMe()
     {
+        if (_enemystate == Enemystate.Dead)
+            return;
+
+
+#if UNITY_EDITOR
         if (Input.GetKey(KeyCode.S))
         {
             _enemystate = Enemystate.Shoot;
         }
-
-
-        if (_enemystate == Enemystate.Dead)
-            return;
+#endif
 
 
 
@@ -242,7 +244,7 @@ public class Copshoot : MonoBehaviour
         _thisrot = transform.rotation;
         Newdir = Quaternion.LookRotation(pos).eulerAngles;
 
-        transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_thisrot.x, Newdir.y, _thisrot.z), 10 * Time.deltaTime);
+        transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_thisrot.eulerAngles.x, Newdir.y, _thisrot.eulerAngles.z), 10 * Time.deltaTime);
     }
 
 
@@ -371,8 +373,8 @@ public class Copshoot : MonoBehaviour
 
         }
         Invoke("Shootraycastnow", Shootiterationtime);
-        StopCoroutine(Enablebulleteffects());
-        StartCoroutine(Enablebulleteffects());
+        StopCoroutine("Enablebulleteffects");
+        StartCoroutine("Enablebulleteffects");
     }
 
     public void Enableshootnow()
@@ -447,6 +449,7 @@ public class Copshoot : MonoBehaviour
                         Shootnow();
                         Shootraycastnow();
                     }
+                    CancelInvoke("Saveposnow");
                     _Playercurrentpos.Clear();
                     count = 0;
                     _calculateruntimer = 0;
@@ -456,7 +459,7 @@ public class Copshoot : MonoBehaviour
                 _thisrot = transform.rotation;
                 Newdir = Quaternion.LookRotation(pos).eulerAngles;
 
-                transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_thisrot.x, Newdir.y, _thisrot.z), 10 * Time.deltaTime);
+                transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_thisrot.eulerAngles.x, Newdir.y, _thisrot.eulerAngles.z), 10 * Time.deltaTime);
             }
             else
             {

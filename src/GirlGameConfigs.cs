@@ -595,6 +595,7 @@ public class GirlGameConfigs : MonoBehaviour
                 {
                     if (!needAdRotation)//if this true than cloudseting says Ads are not in Rotation,we need to show one by one..!
                     {
+                        nextRotAdIs = currentLoop;
                         Debug.Log("dbg no Rotation Ads" + nextRotAdIs + " " + totalAds[nextRotAdIs]);
                         if (nextRotAdIs >= totalAds.Length) {nextRotAdIs = 0;}
                         Debug.Log("dbg in Rotation Mode=" + nextRotAdIs);
@@ -788,8 +789,8 @@ public class GirlGameConfigs : MonoBehaviour
             if (needAdRotation)
             {
                 nextRotAdIs++;
-                showRotationAds(currentLevel, currentPageType, true);
             }
+            showRotationAds(currentLevel, currentPageType, true);
             Debug.Log("dbg Admob not yet ready in GameConfigs");
         }
     }
@@ -1370,7 +1371,7 @@ public class GirlGameConfigs : MonoBehaviour
 	{
 		var bytes = texture.EncodeToPNG();
 		string encodedMedia = Convert.ToBase64String(bytes);
-		StartShareIntent(caption, message, subject, encodedMedia, packageNamePattern, JPG, false);
+		StartShareIntent(caption, message, subject, encodedMedia, packageNamePattern, PNG, false);
     }
     static int JPG = 0, PNG = 1;
     IEnumerator PostScreenshot()
@@ -1877,8 +1878,8 @@ public class GirlGameConfigs : MonoBehaviour
 
 
         new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("CancleAllLocalNotifs");
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 1000 * 60 * 60 * 24); //1day
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 1000 * 60 * 60 * 24 * 2); //2day
-        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, 3)] + gameName, gameName, 1000 * 60 * 60 * 24 * 3); //3day
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 1000 * 60 * 60 * 24); //1day
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 1000 * 60 * 60 * 24 * 2); //2day
+        createLocalNotif(localNotifList[UnityEngine.Random.Range(0, localNotifList.Length)] + gameName, gameName, 1000 * 60 * 60 * 24 * 3); //3day
     }
 }

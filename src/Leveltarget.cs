@@ -72,6 +72,10 @@ public class Leveltarget : MonoBehaviour
             Targetlevelcompletecount = _Showmissionnowgrp.Count;
         }
     }
+    void OnDestroy()
+    {
+        _checknowref -= CheckLevelstatus;
+    }
     void Start()
     {
         if (_Cashrewardobj)

@@ -54,6 +54,7 @@ public class UIcontrol : MonoBehaviour
 
 	public void Showmissionnow()
 	{
+		_Missionobj.SetActive(true);
 		_Missioncompleteset.SetActive(false);
 		CancelInvoke("Hidemissionnow");
 		Invoke("Hidemissionnow", 3);

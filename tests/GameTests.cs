@@ -89,6 +89,8 @@ public class GameTests
 		Assert.True(Play.Logged("HandleRewardBasedVideoOpened"));
 		Assert.False(Active("LevelFail"));
 		Assert.False(player.Isdead);
+		Play.Click("Player", "Checkhealth");
+		Assert.False(player.Isdead);
 		Host.Run(5);
 		Assert.Equal(100, player.Playerhealth);
 		Assert.Equal(1, Play.Get<UnityEngine.UI.Image>("Health").fillAmount);
@@ -128,6 +130,7 @@ public class GameTests
 		Take(M.TotalAIplayerskilled);
 		AIshoot g1 = Play.Get<AIshoot>("Gangster1"), g2 = Play.Get<AIshoot>("Gangster2");
 		Assert.Equal(AIshoot.Enemystate.Idle, g1._enemystate);
+		Assert.True(g1.Allragdolls[0].isKinematic);
 		Vector3 start = Pos("Gangster1");
 		Host.Run(3.5f);
 		Assert.Equal(AIshoot.Enemystate.Walk, g1._enemystate);
@@ -135,6 +138,7 @@ public class GameTests
 		Assert.NotEqual(start, Pos("Gangster1"));
 		Play.Click("Gangster2", "Destroyimmediatly");
 		Assert.True(g2.Isdead);
+		Assert.False(g2.Allragdolls[0].isKinematic);
 		Assert.Equal(1, Leveltarget.Player_TotalAIplayerskilled);
 		Assert.True(g1.IsShooting);
 		Host.Step(2);
@@ -156,6 +160,12 @@ public class GameTests
 		Assert.True(Active("Gangster1"));
 		Host.Run(3);
 		Assert.False(Active("Gangster1") || Active("Gangster2"));
+		Play.Click("Player", "Destroyplayerimmediatly");
+		Host.Step();
+		Assert.Equal(AIshoot.Enemystate.Dead, g1._enemystate);
+		Host.PressKey(KeyCode.S);
+		Host.Step();
+		Assert.Equal(AIshoot.Enemystate.Dead, g2._enemystate);
 		Play.NoExceptions();
 	}
 
@@ -166,6 +176,7 @@ public class GameTests
 		Take(M.TotalAIcopskilled);
 		Play.Move("Player", -25, 0, 5);
 		Copshoot chase = Play.Get<Copshoot>("ChaseCop");
+		Assert.True(chase.Allragdolls[0].isKinematic);
 		Play.Click("Cop1", "Reducehealth");
 		Assert.True(chase.IsShooting);
 		Host.Step(2);
@@ -183,6 +194,12 @@ public class GameTests
 		Host.Run(3);
 		Assert.False(Active("Cop1"));
 		Assert.False(Active("ChaseCop"));
+		Play.Click("Player", "Destroyplayerimmediatly");
+		Host.Step();
+		Assert.Equal(Copshoot.Enemystate.Dead, chase._enemystate);
+		Host.PressKey(KeyCode.S);
+		Host.Step();
+		Assert.Equal(Copshoot.Enemystate.Dead, Play.Get<Copshoot>("Cop1")._enemystate);
 		Play.NoExceptions();
 	}
 
@@ -196,6 +213,9 @@ public class GameTests
 		Until(() => Pos("Chopper") != start);
 		Assert.Equal(Choppergun.Chopperstatus.Patrol, c._state);
 		Assert.Equal(2f / 30, Vector3.Distance(start, Pos("Chopper")), 3);
+		Host.PressKey(KeyCode.S);
+		Host.Step();
+		Assert.Equal(Choppergun.Chopperstatus.Patrol, c._state);
 		Play.Click("Chopper", "Checkhealth");
 		Host.Step(2);
 		Assert.Equal(Choppergun.Chopperstatus.Shoot, c._state);
@@ -233,12 +253,21 @@ public class GameTests
 		Assert.Equal(1, move.count);
 		Near((next.position - walker.transform.position).normalized, walker.transform.forward);
 		Assert.Equal(0.5f, move._Thisanim.GetFloat("Forward"));
+		walker.transform.position = next.position;
+		Host.Run(0.5f);
+		Assert.Equal(2, move.count);
 		Vector3 p = walker.transform.position + walker.transform.forward * 1.7f + Vector3.Cross(walker.transform.forward, Vector3.up) * 1.6f;
 		float angle = walker.transform.eulerAngles.y;
 		Play.Move("Car_Target", p.x, 0, p.z);
 		Host.Run(0.5f);
 		Assert.Equal(angle + 25, walker.transform.eulerAngles.y, 2);
 		Play.Move("Car_Target", -30, 0, 15);
+		GameObject wall = new GameObject("Wall");
+		wall.AddComponent<BoxCollider>();
+		wall.transform.position = walker.transform.position + Vector3.up + walker.transform.forward * 2;
+		Host.Run(0.5f);
+		Assert.Equal(angle + 50, walker.transform.eulerAngles.y, 2);
+		Object.Destroy(wall);
 		Play.Click("Person(Clone)", "Checkhealth");
 		Host.Run(0.5f);
 		Assert.Equal(1f, move._Thisanim.GetFloat("Forward"));
@@ -388,6 +417,18 @@ public class GameTests
 		Play.Click("Main Camera", "Enableisreset");
 		Host.Run(0.3f);
 		Assert.True(Vector3.Distance(Pos("Shoottarget") + offset, cam.position) < 0.05f);
+		Host.Touch(20, 0, 2);
+		Host.Step(3);
+		Assert.Equal(75, cam.eulerAngles.y, 1);
+		GameObject wall = new GameObject("Wall");
+		wall.AddComponent<BoxCollider>();
+		wall.layer = 12;
+		wall.transform.position = Pos("Shoottarget") + Quaternion.Euler(0, 75, 0) * new Vector3(0, 0.3f, -3);
+		Physics.Linecast(Pos("Shoottarget"), cam.position, out RaycastHit hit, ~4095);
+		Host.Touch(0, 0);
+		Host.Step(3);
+		Assert.Equal(hit.distance, Play.Get<Camfollow>("Main Camera").distance, 1);
+		Object.Destroy(wall);
 		Play.Move("Car_Player", 15, 0, 30);
 		Near(new Vector3(15, 5, 20), Pos("VehicleCamera"));
 		Near(new Vector3(0, -5, 10).normalized, Play.Find("VehicleCamera").transform.forward);
@@ -504,23 +545,21 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LeavingThePlayersCarWithBHurtsItAndAResumeAfterDyingPutsTheVehicleCameraBack()
+	public void BlowingTheBombWithBLeavesThePlayersCarAloneAndAResumeAfterDyingInItPutsTheVehicleCameraBack()
 	{
 		Play.ToGame();
 		Checkvehicledestination car = Play.Get<Checkvehicledestination>("Car_Player");
 		Host.PressKey(KeyCode.B);
 		Host.Step();
-		Assert.Equal(VehicleStatus.EmptyOff, car._AIvehicleref.vehicleStatus);
-		Assert.Equal(90, car.Vehiclehealth);
-		Assert.True(Checkplayerhealth.obj.Isdeadinvehilce);
+		Assert.Equal(VehicleStatus.Player, car._AIvehicleref.vehicleStatus);
+		Assert.Equal(100, car.Vehiclehealth);
+		Assert.False(Checkplayerhealth.obj.Isdeadinvehilce);
+		Checkplayerhealth.obj.Isdeadinvehilce = true;
 		Play.Click("Player", "Destroyplayerimmediatly");
 		Play.Click("LevelFail", "Resumeplayernow");
 		Assert.False(Checkplayerhealth.obj.Isdeadinvehilce);
 		Assert.Equal(Play.Find("CameraParent").transform, Play.Find("VehicleCamera").transform.parent);
 		Assert.False(Play.Get<Camera>("VehicleCamera").enabled);
-		Host.PressKey(KeyCode.B);
-		Host.Step();
-		Assert.Equal(90, car.Vehiclehealth);
 		Play.NoExceptions();
 	}
 

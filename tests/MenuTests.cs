@@ -45,7 +45,7 @@ public class MenuTests
 
 	static void Die()
 	{
-		Host.PressKey(KeyCode.Space);
+		Play.Click("Player", "Destroyplayerimmediatly");
 		Host.Step();
 	}
 

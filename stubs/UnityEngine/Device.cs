@@ -36,11 +36,11 @@ namespace UnityEngine
 		public static float GetAxis(string axisName) => 0;
 
 		internal static void Press(KeyCode key) => next.Add(key);
-		internal static void Drag(float dx, float dy)
+		internal static void Drag(float dx, float dy, int fingers)
 		{
-			drags.Enqueue(new[] { new Touch { phase = TouchPhase.Began } });
-			drags.Enqueue(new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(dx, dy) } });
-			drags.Enqueue(new[] { new Touch { phase = TouchPhase.Ended } });
+			foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended })
+				drags.Enqueue(Enumerable.Range(0, fingers).Select(f => new Touch { phase = phase, fingerId = f,
+					deltaPosition = phase == TouchPhase.Moved ? new Vector2(dx, dy) : Vector2.zero }).ToArray());
 		}
 		internal static void NextFrame()
 		{

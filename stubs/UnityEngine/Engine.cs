@@ -207,7 +207,7 @@ namespace UnityEngine
 			}
 		}
 
-		static MethodInfo Find(Type type, string name)
+		internal static MethodInfo Find(Type type, string name)
 		{
 			if (methods.TryGetValue((type, name), out MethodInfo found)) return found;
 			for (Type t = type; t != null && found == null; t = t.BaseType)
@@ -254,14 +254,14 @@ namespace UnityEngine
 		internal static void AddInvoke(MonoBehaviour b, string m, float t, float rate) => invokes.Add(new Inv { b = b, m = m, at = time + t, rate = rate });
 		internal static void CancelInvoke(MonoBehaviour b, string m) => invokes.RemoveAll(i => i.b == (object)b && (m == null || i.m == m));
 
-		internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine)
+		internal static Coroutine StartCoroutine(MonoBehaviour b, IEnumerator routine, string method = null)
 		{
 			if (!b.gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + b.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = b, root = routine };
+			Coroutine co = new Coroutine { owner = b, root = routine, method = method };
 			co.stack.Push(routine);
 			coroutines.Add(co);
 			Advance(co);
@@ -269,6 +269,7 @@ namespace UnityEngine
 		}
 
 		internal static void StopCoroutine(MonoBehaviour b, IEnumerator routine) => coroutines.RemoveAll(co => co.owner == (object)b && co.root == routine);
+		internal static void StopCoroutine(MonoBehaviour b, string method) => coroutines.RemoveAll(co => co.owner == (object)b && co.method == method);
 
 		static void Advance(Coroutine co)
 		{
@@ -364,7 +365,7 @@ namespace UnityEngine
 		public static void Step(int frames = 1) { for (int i = 0; i < frames; i++) Engine.Frame(); }
 		public static void Run(float seconds) => Step((int)Math.Round(seconds / Engine.Step));
 		public static void PressKey(KeyCode key) => Input.Press(key);
-		public static void Touch(float dx, float dy) => Input.Drag(dx, dy);
+		public static void Touch(float dx, float dy, int fingers = 1) => Input.Drag(dx, dy, fingers);
 		public static GameObject Find(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name);
 		public static void SetAndroidAnswer(string method, object value) => androidAnswers[method] = value;
 		internal static object AndroidAnswer(string method) => androidAnswers.TryGetValue(method, out object v) ? v : null;
