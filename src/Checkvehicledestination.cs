@@ -71,9 +71,9 @@ public class Checkvehicledestination : MonoBehaviour {
 
 		_Allsources = new AudioSource[transform.GetComponentsInChildren<AudioSource>().Length];
 		_Allsources=transform.GetComponentsInChildren<AudioSource>();
-		if ((transform.GetComponent<AudioSource> () as AudioSource) == null) {
+		if (transform.GetComponent<AudioSource> () == null) {
 			gameObject.AddComponent<AudioSource>();
-			_Thisaudio= gameObject.GetComponent<AudioSource> () as AudioSource ;
+			_Thisaudio= gameObject.GetComponent<AudioSource> ();
 			_Thisaudio.playOnAwake = false;
 			_Thisaudio.dopplerLevel = 0.0f;
 			_Thisaudio.spatialBlend = 1.0f;
@@ -277,7 +277,7 @@ public class Checkvehicledestination : MonoBehaviour {
 		if (!_Robthiscar) {
 			return;
 		}
-		if (col.transform.name == "" + _Robtriggername) {
+		if (col.transform.name == _Robtriggername) {
 			col.transform.GetComponent<Collider>().enabled=false;
 			Debug.Log("Car has been robbed");
 			if(Leveltarget.obj)

@@ -83,7 +83,7 @@ public class Leveltarget : MonoBehaviour
             _Cashobjcontainer = new GameObject[10];
             for (int i = 0; i < _Cashobjcontainer.Length; i++)
             {
-                _Cashobjcontainer[i] = Instantiate(_Cashrewardobj, Vector3.zero, Quaternion.identity) as GameObject;
+                _Cashobjcontainer[i] = Instantiate(_Cashrewardobj, Vector3.zero, Quaternion.identity);
                 _Cashobjcontainer[i].SetActive(false);
             }
         }
@@ -96,7 +96,7 @@ public class Leveltarget : MonoBehaviour
     public void Showmissionpopupnow()
     {
         _UIcontrolobj._Missionobj.SetActive(true);
-        _UIcontrolobj._Assignmissiontext.text = string.Empty + _Missiondescription;
+        _UIcontrolobj._Assignmissiontext.text = _Missiondescription;
         _UIcontrolobj.Showmissionnow();
     }
     void Showmissionfinish()

@@ -22,7 +22,7 @@ public class Pathmanager : MonoBehaviour
     {
         if (Noofpersonscreated < Maxpersons)
         {
-            GameObject Instantiateobj = Instantiate(_Allprefabs[Random.Range(0, _Allprefabs.Length)]) as GameObject;
+            GameObject Instantiateobj = Instantiate(_Allprefabs[Random.Range(0, _Allprefabs.Length)]);
 
             if (Instantiateobj.GetComponent<AImove>())
             {

@@ -29,7 +29,7 @@ public class Throwtimebomb : MonoBehaviour
 
     void Thrownow()
     {
-        GameObject Instantiateobj = Instantiate(_Bombprefab) as GameObject;
+        GameObject Instantiateobj = Instantiate(_Bombprefab);
         _Bombcontainer.Add(Instantiateobj);
         if (Physics.Raycast(_Instancepos.transform.position, _Instancepos.transform.forward, out hit, 10))
         {
