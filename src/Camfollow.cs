@@ -129,10 +129,7 @@ public class Camfollow : MonoBehaviour
 	
 	bool Checkscreen()
 	{
-		bool Issucess = false;	
-
-		Issucess = Isjoystickmove;
-		return Issucess;
+		return Isjoystickmove;
 	}
 	
 	void Rotatearound()

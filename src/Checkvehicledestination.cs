@@ -69,7 +69,6 @@ public class Checkvehicledestination : MonoBehaviour {
 			_UIcontrolobj=UIcontrol.Obj;
 		}
 
-		_Allsources = new AudioSource[transform.GetComponentsInChildren<AudioSource>().Length];
 		_Allsources=transform.GetComponentsInChildren<AudioSource>();
 		if (transform.GetComponent<AudioSource> () == null) {
 			gameObject.AddComponent<AudioSource>();

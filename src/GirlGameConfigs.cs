@@ -1523,7 +1523,6 @@ public class GirlGameConfigs : MonoBehaviour
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)//admob reward ad
     {
 
-        string type = args.Type;
         anyvideoReward();
         trackVideoAdsAppsFlyer("Google", currentRewardDetrails);
     }
