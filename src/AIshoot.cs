@@ -415,36 +415,36 @@ public class AIshoot : MonoBehaviour
 		yield return new WaitForSeconds (0.1f);
 		_Guneffects[Random.Range(0,_Guneffects.Length)].SetActive(true);
 	}
-	void Playsoundnow(int count)
+	void Playsoundnow(int index)
 	{
-		if(count==0)
+		if(index==0)
 		{
 			_Thisaudio.loop = true;
-			_Thisaudio.clip = _sounds[count];
+			_Thisaudio.clip = _sounds[index];
 			_Thisaudio.Play();
 			_Thisaudio.volume = 1;
 		}
-		if(count==1)
+		if(index==1)
 		{
 			_Thisaudio.loop = false;
-			_Thisaudio.clip = _sounds[count];
+			_Thisaudio.clip = _sounds[index];
 			_Thisaudio.Play();
 			_Thisaudio.volume = 1;
 		}
-		if(count==2)
+		if(index==2)
 		{
 		
 			_Thisaudio.loop = false;
-			_Thisaudio.clip = _sounds[count];
+			_Thisaudio.clip = _sounds[index];
 			_Thisaudio.Play();
 			_Thisaudio.volume = 1;
 		}
-		if(count==3)
+		if(index==3)
 		{
 		
 			_Thisaudio.volume = 0;
 			_Thisaudio.loop = false;
-			_Thisaudio.clip = _sounds[count];
+			_Thisaudio.clip = _sounds[index];
 		}
 	}
 }

@@ -370,18 +370,18 @@ public class Choppergun : MonoBehaviour
         _Explosionobj.SetActive(false);
     }
 
-    void Playsound(int count)
+    void Playsound(int index)
     {
-        if (count == 0)
+        if (index == 0)
         {
             _Thisaudio.loop = true;
-            _Thisaudio.clip = _clips[count];
+            _Thisaudio.clip = _clips[index];
             _Thisaudio.Play();
         }
         else
         {
             _Thisaudio.loop = false;
-            _Thisaudio.clip = _clips[count];
+            _Thisaudio.clip = _clips[index];
             _Thisaudio.Play();
         }
     }
