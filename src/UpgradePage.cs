@@ -198,9 +198,9 @@ public class UpgradePage : MonoBehaviour {
 
 	void unlock_2_Gun()
 	{
-		char[] childrenKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
-		childrenKeys [1] = '1';
-		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(childrenKeys));
+		char[] weaponKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
+		weaponKeys [1] = '1';
+		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(weaponKeys));
 		Checkunlockstats (1);
 		Debug.Log ("Purchase gun now" + 1);
 		Checkcash ();
@@ -209,9 +209,9 @@ public class UpgradePage : MonoBehaviour {
 	
 	void unlock_4_Gun()
 	{
-		char[] childrenKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
-		childrenKeys [3] = '1';
-		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(childrenKeys));
+		char[] weaponKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
+		weaponKeys [3] = '1';
+		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(weaponKeys));
 		Checkunlockstats (3);
 		Debug.Log ("Purchase gun now" + 3);
 		Checkcash ();
@@ -220,9 +220,9 @@ public class UpgradePage : MonoBehaviour {
 	
 	void unlock_6_Gun()
 	{
-		char[] childrenKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
-		childrenKeys [5] = '1';
-		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(childrenKeys));
+		char[] weaponKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
+		weaponKeys [5] = '1';
+		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(weaponKeys));
 		Checkunlockstats (5);
 		Debug.Log ("Purchase gun now" + 5);
 		Checkcash ();
@@ -233,9 +233,9 @@ public class UpgradePage : MonoBehaviour {
 	public void Purchaseguns()
 	{
 		if (Pricevalues [_gunnumber] <= StoreManager.SHOWCOINS ()) {
-			char[] childrenKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
-			childrenKeys [_gunnumber] = '1';
-			PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(childrenKeys));
+			char[] weaponKeys = PlayerPrefs.GetString (StoreManager.Totalweaponsunlocked).ToCharArray();
+			weaponKeys [_gunnumber] = '1';
+			PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(weaponKeys));
 			Checkunlockstats (_gunnumber);
 			StoreManager.DeductCoins (Pricevalues [_gunnumber]);
 			Debug.Log ("Purchase gun now" + _gunnumber);
@@ -253,15 +253,15 @@ public class UpgradePage : MonoBehaviour {
 	}
 	public void Unlockgunnow(int Indexvalue)
 	{
-		char[] childrenKeys = PlayerPrefs.GetString(StoreManager.Totalweaponsunlocked).ToCharArray();
-		childrenKeys[Indexvalue] = '1';
-		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(childrenKeys));
+		char[] weaponKeys = PlayerPrefs.GetString(StoreManager.Totalweaponsunlocked).ToCharArray();
+		weaponKeys[Indexvalue] = '1';
+		PlayerPrefs.SetString (StoreManager.Totalweaponsunlocked , new string(weaponKeys));
 		Checkunlockstats (Indexvalue);
 	}
 	bool Checkgun(int index)
 	{
-		char[] childrenKeys =  PlayerPrefs.GetString(StoreManager.Totalweaponsunlocked).ToCharArray();
-		if (childrenKeys [index] == '1') {
+		char[] weaponKeys =  PlayerPrefs.GetString(StoreManager.Totalweaponsunlocked).ToCharArray();
+		if (weaponKeys [index] == '1') {
 			return true;
 		} else {
 			return false;
