@@ -601,7 +601,7 @@ public class GirlGameConfigs : MonoBehaviour
                         Debug.Log("dbg in Rotation Mode=" + nextRotAdIs);
                         if (totalAds[nextRotAdIs] == '1')
                         {
-                            showAbMobAdFinal5();
+                            showAdMobAd();
                         }
                         else if (totalAds[nextRotAdIs] == '2')
                         {
@@ -623,7 +623,7 @@ public class GirlGameConfigs : MonoBehaviour
                         Debug.Log("dbg in Rotation Mode=" + nextRotAdIs);
                         if (totalAds[nextRotAdIs] == '1')
                         {
-                            showAbMobAdFinal5();
+                            showAdMobAd();
                         }
                         else if (totalAds[nextRotAdIs] == '2')
                         {
@@ -766,7 +766,7 @@ public class GirlGameConfigs : MonoBehaviour
             showRotationAds(currentLevel, currentPageType, true);
         }
     }
-    void showAbMobAdFinal5()
+    void showAdMobAd()
     {
         if (interstitial != null && interstitial.IsLoaded())
         {
