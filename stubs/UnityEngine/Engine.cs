@@ -261,14 +261,13 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + b.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = b, root = routine, method = method };
+			Coroutine co = new Coroutine { owner = b, method = method };
 			co.stack.Push(routine);
 			coroutines.Add(co);
 			Advance(co);
 			return co;
 		}
 
-		internal static void StopCoroutine(MonoBehaviour b, IEnumerator routine) => coroutines.RemoveAll(co => co.owner == (object)b && co.root == routine);
 		internal static void StopCoroutine(MonoBehaviour b, string method) => coroutines.RemoveAll(co => co.owner == (object)b && co.method == method);
 
 		static void Advance(Coroutine co)

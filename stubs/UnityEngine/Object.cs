@@ -152,12 +152,11 @@ namespace UnityEngine
 		public void CancelInvoke() => Engine.CancelInvoke(this, null);
 		public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, (IEnumerator)Engine.Find(GetType(), methodName).Invoke(this, null), methodName);
 		public void StopCoroutine(string methodName) => Engine.StopCoroutine(this, methodName);
 	}
 
-	public class Coroutine { internal MonoBehaviour owner; internal Stack<IEnumerator> stack = new Stack<IEnumerator>(); internal double wakeAt; internal int lastFrame; internal IEnumerator root; internal string method; }
+	public class Coroutine { internal MonoBehaviour owner; internal Stack<IEnumerator> stack = new Stack<IEnumerator>(); internal double wakeAt; internal int lastFrame; internal string method; }
 
 	public class Transform : Component, IEnumerable
 	{
